@@ -429,9 +429,8 @@ namespace Autorun
         {
             ProcessStartInfo info = new ProcessStartInfo();
             info.UseShellExecute = true;
-            // Shell execute opens the file with its associated program, and the file name is
-            // resolved against the current working directory.
-            info.FileName = "index.htm";
+            // Shell execute opens the file that Autorun.ini names with its associated program.
+            info.FileName = GuidePath;
 
             try
             {
@@ -447,7 +446,7 @@ namespace Autorun
         {
             ProcessStartInfo info = new ProcessStartInfo();
             info.UseShellExecute = true;
-            info.FileName = "readme.txt";
+            info.FileName = ReadmePath;
 
             try
             {

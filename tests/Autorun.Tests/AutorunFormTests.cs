@@ -18,7 +18,8 @@ namespace Autorun.Tests
     {
         private static readonly string Here = Application.StartupPath;
         private static readonly string Setup = Path.Combine(Here, "APPS", "PROSETDX", "Winx64", "DxSetup.exe");
-        private static readonly string SetupRan = Path.Combine(Here, "setup-ran");
+        private static readonly string Guide = Path.Combine(Here, "index.htm");
+        private static readonly string Readme = Path.Combine(Here, "readme.txt");
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
         static AutorunFormTests()
@@ -30,11 +31,24 @@ namespace Autorun.Tests
                 Directory.CreateDirectory(folder);
                 File.WriteAllText(Path.Combine(folder, "OemVer.reg"), "\"OEMVersion\"=\"" + variant + "\"\r\n");
             }
-            // The Winx64 setup only leaves a mark that it ran.
-            File.WriteAllText(Setup, "#!/bin/sh\ntouch '" + SetupRan + "'\n");
-            Process.Start(new ProcessStartInfo("chmod", "+x \"" + Setup + "\"") { UseShellExecute = false }).WaitForExit();
-            File.WriteAllText(Path.Combine(Here, "readme.txt"), "");
-            File.WriteAllText(Path.Combine(Here, "index.htm"), "");
+            // The Winx64 setup, the guide and the release notes only leave a mark that they ran.
+            foreach (string file in new[] { Setup, Guide, Readme })
+            {
+                File.WriteAllText(file, "#!/bin/sh\ntouch \"$0.ran\"\n");
+                Process.Start(new ProcessStartInfo("chmod", "+x \"" + file + "\"") { UseShellExecute = false }).WaitForExit();
+            }
+        }
+
+        /// <summary>Deletes file's mark, runs click with its messages dismissed, then waits up to 30 s for the mark.</summary>
+        private static bool ClickRuns(AutorunForm form, string click, string file)
+        {
+            File.Delete(file + ".ran");
+            Assert.True(RunDismissingMessages(() => Call(form, click, form, EventArgs.Empty)));
+            for (int i = 0; i < 60 && !File.Exists(file + ".ran"); i++)
+            {
+                Thread.Sleep(500);
+            }
+            return File.Exists(file + ".ran");
         }
 
         private static T Field<T>(AutorunForm form, string name)
@@ -143,17 +157,30 @@ namespace Autorun.Tests
         [Fact]
         public void InstallRunsTheSetupForTheOSAndProcessor()
         {
-            File.Delete(SetupRan);
             using (var form = new AutorunForm())
             {
                 SetField(form, "OSbit", "AMD64");
                 SetField(form, "NTVersion", new[] { 10, 0 });
-                Assert.True(RunDismissingMessages(() => Call(form, "installButton_Click", form, EventArgs.Empty)));
-                for (int i = 0; i < 60 && !File.Exists(SetupRan); i++)
+                Assert.True(ClickRuns(form, "installButton_Click", Setup));
+            }
+        }
+
+        [Fact]
+        public void GuideAndReleaseOpenTheFilesAutorunIniNamesFromAnyFolder()
+        {
+            string saved = Environment.CurrentDirectory;
+            using (var form = new AutorunForm())
+            {
+                try
                 {
-                    Thread.Sleep(500);
+                    Environment.CurrentDirectory = Path.GetTempPath();
+                    Assert.True(ClickRuns(form, "guideButton_Click", Guide));
+                    Assert.True(ClickRuns(form, "releaseButton_Click", Readme));
                 }
-                Assert.True(File.Exists(SetupRan));
+                finally
+                {
+                    Environment.CurrentDirectory = saved;
+                }
             }
         }
 
