@@ -38,7 +38,7 @@ namespace Autorun
             this.networkingLink.TabIndex = 3;
             this.networkingLink.TabStop = true;
             this.networkingLink.Text = "Networking at networkvendor.example";
-            this.networkingLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.networkingLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.networkingLink_LinkClicked);
             // 
             // guideButton
             // 

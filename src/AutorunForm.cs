@@ -406,7 +406,7 @@ namespace Autorun
                     return strNetworkENU;
             }
         }
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void networkingLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Mark the link as visited.
             networkingLink.LinkVisited = true;

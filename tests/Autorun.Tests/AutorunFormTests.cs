@@ -219,7 +219,7 @@ namespace Autorun.Tests
         {
             using (var form = new AutorunForm())
             {
-                Assert.True(RunDismissingMessages(() => Call(form, "linkLabel1_LinkClicked", form, null)));
+                Assert.True(RunDismissingMessages(() => Call(form, "networkingLink_LinkClicked", form, null)));
                 Assert.True(Field<LinkLabel>(form, "networkingLink").LinkVisited);
             }
         }
