@@ -48,7 +48,7 @@ namespace Autorun
             foreach (Button b in bList)
             {
                 b.AutoSize = true;
-                if (b.Width > maxWidth) { maxWidth = b.Width; };
+                if (b.Width > maxWidth) { maxWidth = b.Width; }
             }
             foreach (Button b in bList)
             {
@@ -327,8 +327,8 @@ namespace Autorun
             // ex) 6.2.9200.0 converts to 6.2
             string[] versions = v.Split('.');
             int[] retVersion = new int[2];
-            retVersion[0] = int.Parse(versions[0].ToString());
-            retVersion[1] = int.Parse(versions[1].ToString());
+            retVersion[0] = int.Parse(versions[0]);
+            retVersion[1] = int.Parse(versions[1]);
             return retVersion;
         }
 
@@ -419,7 +419,7 @@ namespace Autorun
                 // Starting a URL opens it in the default browser.
                 Process.Start(url);
             }
-            catch (Exception noIE)
+            catch (Exception)
             {
                 MessageBox.Show("Error: unable to open internet browser");
             }
@@ -436,7 +436,7 @@ namespace Autorun
             {
                 Process.Start(info);
             }
-            catch (Exception noIE)
+            catch (Exception)
             {
                 MessageBox.Show("Error: file not found");
             }
@@ -452,7 +452,7 @@ namespace Autorun
             {
                 Process.Start(info);
             }
-            catch (Exception noIE)
+            catch (Exception)
             {
                 MessageBox.Show("Error: file not found");
             }
