@@ -161,19 +161,19 @@ namespace Autorun
                 MessageBox.Show("Missing Autorun.ini");
             }
 
-            string FileLoc = null;
+            string line = null;
             string returnFileLoc = null;
 
             int i;
 
             if (sr != null)
             {
-                while ((FileLoc = sr.ReadLine()) != null)
+                while ((line = sr.ReadLine()) != null)
                 {
-                    if (FileLoc.Contains(feature))
+                    if (line.Contains(feature))
                     {
-                        i = FileLoc.IndexOf("=");
-                        returnFileLoc = FileLoc.Substring(i + 1);
+                        i = line.IndexOf("=");
+                        returnFileLoc = line.Substring(i + 1);
                         break;
                     }
                 }
@@ -224,28 +224,28 @@ namespace Autorun
                 MessageBox.Show("Missing Oemver.reg");
             }
 
-            string FileLoc = null;
-            string returnFileLoc = null;
+            string line = null;
+            string version = null;
 
             int i;
 
             if (sr != null)
             {
-                while ((FileLoc = sr.ReadLine()) != null)
+                while ((line = sr.ReadLine()) != null)
                 {
-                    if (FileLoc.Contains("OEMVersion"))
+                    if (line.Contains("OEMVersion"))
                     {
-                        i = FileLoc.IndexOf("=");
+                        i = line.IndexOf("=");
                         // Skips the '=' and the opening quote, then drops the final character. For
                         // example, "OEMVersion"="20.7" gives 20.7.
-                        returnFileLoc = FileLoc.Substring(i + 2);
-                        returnFileLoc = returnFileLoc.Remove(returnFileLoc.Length - 1);
+                        version = line.Substring(i + 2);
+                        version = version.Remove(version.Length - 1);
                         break;
                     }
                 }
                 sr.Close();
             }
-            return returnFileLoc;
+            return version;
         }
 
         private bool pathExist(string path)
